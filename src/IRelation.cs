@@ -1,0 +1,55 @@
+/// <summary>
+/// Equality and hashing read first and second, so both must be set before instances are compared or
+/// hashed.
+/// </summary>
+internal abstract class IRelation
+{
+    internal Expression first;
+
+    internal Expression second;
+
+    public abstract JoinResult Create(ItemKey clientPrivateKey, ItemKey serverPublicKey, bool throwOnError);
+
+    public abstract JoinResult Create(byte[] encoded);
+
+    public abstract Expression Create(ItemKey s);
+
+    protected IRelation()
+    {
+    }
+
+    public Expression First()
+    {
+        return first;
+    }
+
+    public Expression Second()
+    {
+        return second;
+    }
+
+    protected bool IsSamePair(IRelation other)
+    {
+        return first.Equals(other.first) && second.Equals(other.second);
+    }
+
+    public override bool Equals(object obj)
+    {
+        if (obj == this)
+        {
+            return true;
+        }
+        IRelation type = obj as IRelation;
+        if (type == null)
+        {
+            return false;
+        }
+        return IsSamePair(type);
+    }
+
+    public override int GetHashCode()
+    {
+        // XOR is symmetric, so swapping first and second gives the same hash.
+        return first.GetHashCode() ^ second.GetHashCode();
+    }
+}
