@@ -14,6 +14,11 @@ internal abstract class IRelation
 
     public abstract Expression Create(ItemKey s);
 
+    /// <summary>
+    /// The curve's point at infinity.
+    /// </summary>
+    public abstract JoinResult Create();
+
     protected IRelation()
     {
     }

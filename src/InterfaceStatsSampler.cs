@@ -143,7 +143,7 @@ internal sealed class InterfaceStatsSampler
             {
                 List<DispatchControl.StatsSlice> list = new List<DispatchControl.StatsSlice>();
                 // For int.MinValue the negation overflows and the result is empty.
-                for (int num2 = myStats.Count - 1; num2 > 0 && list.Count < -1 * sinceTime; num2--)
+                for (int num2 = myStats.Count - 1; num2 >= 0 && list.Count < -1 * sinceTime; num2--)
                 {
                     list.Insert(0, myStats[num2]);
                 }

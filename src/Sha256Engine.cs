@@ -265,22 +265,22 @@ internal sealed class Sha256Engine : HashTransformBase
 
     private static int Sum0(int x)
     {
-        return (x >> 2 | x << 30) ^ (x >> 13 | x << 19) ^ (x >> 22 | x << 10);
+        return (x >>> 2 | x << 30) ^ (x >>> 13 | x << 19) ^ (x >>> 22 | x << 10);
     }
 
     private static int Sum1(int x)
     {
-        return (x >> 6 | x << 26) ^ (x >> 11 | x << 21) ^ (x >> 25 | x << 7);
+        return (x >>> 6 | x << 26) ^ (x >>> 11 | x << 21) ^ (x >>> 25 | x << 7);
     }
 
     private static int Sigma0(int x)
     {
-        return (x >> 7 | x << 25) ^ (x >> 18 | x << 14) ^ x >> 3;
+        return (x >>> 7 | x << 25) ^ (x >>> 18 | x << 14) ^ x >>> 3;
     }
 
     private static int Sigma1(int x)
     {
-        return (x >> 17 | x << 15) ^ (x >> 19 | x << 13) ^ x >> 10;
+        return (x >>> 17 | x << 15) ^ (x >>> 19 | x << 13) ^ x >>> 10;
     }
 
     /// <summary>

@@ -1,0 +1,4 @@
+internal abstract class ConfigBase
+{
+    public abstract EntryKind ValueKind();
+}

@@ -1,0 +1,8 @@
+using System;
+
+internal class NamedBase : Exception
+{
+    public NamedBase(string message) : base(message)
+    {
+    }
+}
