@@ -155,62 +155,62 @@ internal sealed class Sha256Engine : HashTransformBase
         {
             W[i] = Sigma1(W[i - 2]) + W[i - 7] + Sigma0(W[i - 15]) + W[i - 16];
         }
-        int num = H1;
-        int num2 = H2;
-        int num3 = H3;
-        int num4 = H4;
-        int num5 = H5;
-        int num6 = H6;
-        int num7 = H7;
-        int num8 = H8;
+        int a = H1;
+        int b = H2;
+        int c = H3;
+        int d = H4;
+        int e = H5;
+        int f = H6;
+        int g = H7;
+        int h = H8;
         // Each iteration does eight rounds, 64 in total. The working values are never shifted; the
         // variables swap roles each round, so the pattern repeats every eight rounds.
-        int num9 = 0;
+        int t = 0;
         for (int j = 0; j < 8; j++)
         {
-            num8 += Sum1(num5) + Ch(num5, num6, num7) + roundConstants[num9] + W[num9];
-            num9++;
-            num4 += num8;
-            num8 += Sum0(num) + Maj(num, num2, num3);
-            num7 += Sum1(num4) + Ch(num4, num5, num6) + roundConstants[num9] + W[num9];
-            num9++;
-            num3 += num7;
-            num7 += Sum0(num8) + Maj(num8, num, num2);
-            num6 += Sum1(num3) + Ch(num3, num4, num5) + roundConstants[num9] + W[num9];
-            num9++;
-            num2 += num6;
-            num6 += Sum0(num7) + Maj(num7, num8, num);
-            num5 += Sum1(num2) + Ch(num2, num3, num4) + roundConstants[num9] + W[num9];
-            num9++;
-            num += num5;
-            num5 += Sum0(num6) + Maj(num6, num7, num8);
-            num4 += Sum1(num) + Ch(num, num2, num3) + roundConstants[num9] + W[num9];
-            num9++;
-            num8 += num4;
-            num4 += Sum0(num5) + Maj(num5, num6, num7);
-            num3 += Sum1(num8) + Ch(num8, num, num2) + roundConstants[num9] + W[num9];
-            num9++;
-            num7 += num3;
-            num3 += Sum0(num4) + Maj(num4, num5, num6);
-            num2 += Sum1(num7) + Ch(num7, num8, num) + roundConstants[num9] + W[num9];
-            num9++;
-            num6 += num2;
-            num2 += Sum0(num3) + Maj(num3, num4, num5);
-            num += Sum1(num6) + Ch(num6, num7, num8) + roundConstants[num9] + W[num9];
-            num9++;
-            num5 += num;
-            num += Sum0(num2) + Maj(num2, num3, num4);
+            h += Sum1(e) + Ch(e, f, g) + roundConstants[t] + W[t];
+            t++;
+            d += h;
+            h += Sum0(a) + Maj(a, b, c);
+            g += Sum1(d) + Ch(d, e, f) + roundConstants[t] + W[t];
+            t++;
+            c += g;
+            g += Sum0(h) + Maj(h, a, b);
+            f += Sum1(c) + Ch(c, d, e) + roundConstants[t] + W[t];
+            t++;
+            b += f;
+            f += Sum0(g) + Maj(g, h, a);
+            e += Sum1(b) + Ch(b, c, d) + roundConstants[t] + W[t];
+            t++;
+            a += e;
+            e += Sum0(f) + Maj(f, g, h);
+            d += Sum1(a) + Ch(a, b, c) + roundConstants[t] + W[t];
+            t++;
+            h += d;
+            d += Sum0(e) + Maj(e, f, g);
+            c += Sum1(h) + Ch(h, a, b) + roundConstants[t] + W[t];
+            t++;
+            g += c;
+            c += Sum0(d) + Maj(d, e, f);
+            b += Sum1(g) + Ch(g, h, a) + roundConstants[t] + W[t];
+            t++;
+            f += b;
+            b += Sum0(c) + Maj(c, d, e);
+            a += Sum1(f) + Ch(f, g, h) + roundConstants[t] + W[t];
+            t++;
+            e += a;
+            a += Sum0(b) + Maj(b, c, d);
         }
         // Adds the block result into the chaining state. Int addition wraps modulo 2^32 in the
         // default unchecked context.
-        H1 += num;
-        H2 += num2;
-        H3 += num3;
-        H4 += num4;
-        H5 += num5;
-        H6 += num6;
-        H7 += num7;
-        H8 += num8;
+        H1 += a;
+        H2 += b;
+        H3 += c;
+        H4 += d;
+        H5 += e;
+        H6 += f;
+        H7 += g;
+        H8 += h;
         // Only the first 16 words are cleared, so any word not written for the next block reads as
         // zero. The rest are recomputed.
         offset = 0;
@@ -257,9 +257,9 @@ internal sealed class Sha256Engine : HashTransformBase
         H7 = 528734635;
         H8 = 1541459225;
         offset = 0;
-        for (int num = 0; num != W.Length; num++)
+        for (int i = 0; i != W.Length; i++)
         {
-            W[num] = 0;
+            W[i] = 0;
         }
     }
 
