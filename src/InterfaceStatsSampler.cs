@@ -141,28 +141,28 @@ internal sealed class InterfaceStatsSampler
             }
             if (sinceTime < 0)
             {
-                List<DispatchControl.StatsSlice> list = new List<DispatchControl.StatsSlice>();
+                List<DispatchControl.StatsSlice> newest = new List<DispatchControl.StatsSlice>();
                 // For int.MinValue the negation overflows and the result is empty.
-                for (int num2 = myStats.Count - 1; num2 >= 0 && list.Count < -1 * sinceTime; num2--)
+                for (int i = myStats.Count - 1; i >= 0 && newest.Count < -1 * sinceTime; i--)
                 {
-                    list.Insert(0, myStats[num2]);
+                    newest.Insert(0, myStats[i]);
                 }
-                return list.ToArray();
+                return newest.ToArray();
             }
             if (sinceTime == 0 || myStats[0].sliceTime > sinceTime || myStats[myStats.Count - 1].sliceTime < sinceTime)
             {
                 return myStats.ToArray();
             }
-            List<DispatchControl.StatsSlice> list2 = new List<DispatchControl.StatsSlice>();
-            for (int num = myStats.Count - 1; num > 0; num--)
+            List<DispatchControl.StatsSlice> newer = new List<DispatchControl.StatsSlice>();
+            for (int i = myStats.Count - 1; i > 0; i--)
             {
-                if (sinceTime >= myStats[num].sliceTime)
+                if (sinceTime >= myStats[i].sliceTime)
                 {
                     break;
                 }
-                list2.Insert(0, myStats[num]);
+                newer.Insert(0, myStats[i]);
             }
-            return list2.ToArray();
+            return newer.ToArray();
         }
     }
 }
