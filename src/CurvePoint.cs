@@ -21,7 +21,7 @@ internal sealed class CurvePoint : CurvePointBase
         }
     }
 
-    protected internal override bool IsInfinity()
+    protected internal override bool CompressionBit()
     {
         return GetX().ToBigInteger().SignValue() != 0 && GetY().Multiply(GetX().Invert()).ToBigInteger().TestBit(0);
     }
@@ -29,23 +29,23 @@ internal sealed class CurvePoint : CurvePointBase
     public override JoinResult Add(JoinResult b)
     {
         CheckSameCurve(this, b);
-        return this.AddPoints((CurvePoint)b);
+        return AddPoints((CurvePoint)b);
     }
 
-    internal CurvePoint AddPoints(CurvePoint bs)
+    internal CurvePoint AddPoints(CurvePoint b)
     {
         if (IsPointAtInfinity())
         {
-            return bs;
+            return b;
         }
-        if (bs.IsPointAtInfinity())
+        if (b.IsPointAtInfinity())
         {
             return this;
         }
         FieldElement lambda;
         FieldElement x3;
-        FieldElement x2 = (FieldElement)bs.GetX();
-        FieldElement y2 = (FieldElement)bs.GetY();
+        FieldElement x2 = (FieldElement)b.GetX();
+        FieldElement y2 = (FieldElement)b.GetY();
         // With equal x, an equal y means doubling. A different y means the other point is the
         // negation (Negate gives (x, x + y)), so the sum is ownerCurve.Create().
         if (xCoord.Equals(x2))

@@ -8,7 +8,7 @@ internal abstract class IRelation
 
     internal Expression second;
 
-    public abstract JoinResult Create(ItemKey clientPrivateKey, ItemKey serverPublicKey, bool throwOnError);
+    public abstract JoinResult Create(ItemKey x, ItemKey y, bool withCompression);
 
     public abstract JoinResult Create(byte[] encoded);
 
@@ -44,12 +44,12 @@ internal abstract class IRelation
         {
             return true;
         }
-        IRelation type = obj as IRelation;
-        if (type == null)
+        IRelation other = obj as IRelation;
+        if (other == null)
         {
             return false;
         }
-        return IsSamePair(type);
+        return IsSamePair(other);
     }
 
     public override int GetHashCode()

@@ -40,7 +40,7 @@ internal abstract class JoinResult
 
     public abstract JoinResult Twice();
 
-    protected internal abstract bool IsInfinity();
+    protected internal abstract bool CompressionBit();
 
     public override bool Equals(object obj)
     {
