@@ -75,15 +75,15 @@ internal abstract class AlgorithmBase : KeyedBase
         return descriptor.GetHashCode() ^ base.GetHashCode();
     }
 
-    private static AlgorithmDescriptor ResolveDescriptor(AlgorithmIdentifier otherType)
+    private static AlgorithmDescriptor ResolveDescriptor(AlgorithmIdentifier encoder)
     {
-        if (otherType == null)
+        if (encoder == null)
         {
             throw new ArgumentNullException("Encoder");
         }
         // An identifier the registry does not know is rejected rather than stored with a null
         // descriptor.
-        AlgorithmDescriptor found = AlgorithmRegistry.Lookup(otherType);
+        AlgorithmDescriptor found = AlgorithmRegistry.Lookup(encoder);
         if (found == null)
         {
             throw new ArgumentException("Invalid value for a ValuesType", "Encoder type");
@@ -96,9 +96,8 @@ internal abstract class AlgorithmBase : KeyedBase
         // Invariant culture makes the upper-casing the same on every locale. The upper-case form
         // is what gets stored, so "trinomial" becomes "TRINOMIAL".
         string text = curveType.ToUpper(CultureInfo.InvariantCulture);
-        string text2 = text;
         // Only these five names are accepted.
-        if (text == null || (text2 != "PRIMEFIELD" && text2 != "POLYNOMIALBASIS" && text2 != "TRINOMIAL" && text2 != "HEXANOMIAL" && text2 != "PENTANOMIAL"))
+        if (text == null || (text != "PRIMEFIELD" && text != "POLYNOMIALBASIS" && text != "TRINOMIAL" && text != "HEXANOMIAL" && text != "PENTANOMIAL"))
         {
             throw new ArgumentException("Invalid value for CurveType " + curveType, "CurveType");
         }
