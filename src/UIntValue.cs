@@ -89,7 +89,7 @@ internal sealed class UIntValue : ValueBase
         switch (toCopy.Kind())
         {
         case ValueKind.Byte:
-            SetValue((ushort)Convert.ToByte(((ByteValue)toCopy).Value()));
+            SetValue(((ByteValue)toCopy).Value());
             break;
         case ValueKind.Short:
             SetValue((ushort)((ShortValue)toCopy).Value());
@@ -98,7 +98,7 @@ internal sealed class UIntValue : ValueBase
             SetValue((ushort)((IntValue)toCopy).Value());
             break;
         case ValueKind.UShort:
-            SetValue((ushort)((UShortValue)toCopy).Value());
+            SetValue(((UShortValue)toCopy).Value());
             break;
         case ValueKind.Float:
             SetValue((ushort)((FloatValue)toCopy).Value());
